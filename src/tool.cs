@@ -138,13 +138,21 @@ public class tool : MonoBehaviour {
                 }  //数字类型名称
                 Destroy(GameObject.Find("sanjiaoxin_canvas_True"));
 
-                if (sanjiaoxin_sanjiaoxin_closest1 == sanjiaoxin_sanjiaoxin_closest2) {
+                if (sanjiaoxin_zhengfangxin_closest1 == sanjiaoxin_zhengfangxin_closest2) {
 
-                    Destroy(sanjiaoxin_sanjiaoxin_closest1);
+                    Destroy(sanjiaoxin_zhengfangxin_closest1);
                 }
-                if (sanjiaoxin_sanjiaoxin_closest3 == sanjiaoxin_sanjiaoxin_closest4) {
+                if (sanjiaoxin_zhengfangxin_closest3 == sanjiaoxin_zhengfangxin_closest4) {
 
-                    Destroy(sanjiaoxin_sanjiaoxin_closest3);
+                    Destroy(sanjiaoxin_zhengfangxin_closest3);
+                }
+                if (sanjiaoxin_zhengfangxin_closest5 == sanjiaoxin_zhengfangxin_closest6) {
+
+                    Destroy(sanjiaoxin_zhengfangxin_closest5);
+                }
+                if (sanjiaoxin_zhengfangxin_closest7 == sanjiaoxin_zhengfangxin_closest8) {
+
+                    Destroy(sanjiaoxin_zhengfangxin_closest7);
                 }
             }
         }
@@ -182,6 +190,15 @@ public class tool : MonoBehaviour {
     GameObject  sanjiaoxin_sibianxin_closest2;
     GameObject  sanjiaoxin_sibianxin_closest3;
     GameObject  sanjiaoxin_sibianxin_closest4;
+
+    GameObject  sanjiaoxin_zhengfangxin_closest1;  //正方形场景中的确定模板
+    GameObject  sanjiaoxin_zhengfangxin_closest2;
+    GameObject  sanjiaoxin_zhengfangxin_closest3;
+    GameObject  sanjiaoxin_zhengfangxin_closest4;
+    GameObject  sanjiaoxin_zhengfangxin_closest5;
+    GameObject  sanjiaoxin_zhengfangxin_closest6;
+    GameObject  sanjiaoxin_zhengfangxin_closest7;
+    GameObject  sanjiaoxin_zhengfangxin_closest8;
 
     GameObject  sibianxin_sanjiaoxin_closest1;   //被确定的一个距离最近的三角形。
     GameObject  sibianxin_sanjiaoxin_closest2;
@@ -343,27 +360,35 @@ public class tool : MonoBehaviour {
             zhengfang8_sanjiao8_distance = vector8.sqrMagnitude;
 
             if (zhengfang1_sanjiao1_distance < distance_sanjiao1_zhengfang1) {
+                sanjiaoxin_zhengfangxin_closest1 = zhengfangxin_findTag[i];
                 distance_sanjiao1_zhengfang1 = zhengfang1_sanjiao1_distance;
             }
             if (zhengfang2_sanjiao2_distance < distance_sanjiao2_zhengfang2) {
+                sanjiaoxin_zhengfangxin_closest2 = zhengfangxin_findTag[i];
                 distance_sanjiao2_zhengfang2 = zhengfang2_sanjiao2_distance;
             }
             if (zhengfang3_sanjiao3_distance < distance_sanjiao3_zhengfang3) {
+                sanjiaoxin_zhengfangxin_closest3 = zhengfangxin_findTag[i];
                 distance_sanjiao3_zhengfang3 = zhengfang3_sanjiao3_distance;
             }
             if (zhengfang4_sanjiao4_distance < distance_sanjiao4_zhengfang4) {
+                sanjiaoxin_zhengfangxin_closest4 = zhengfangxin_findTag[i];
                 distance_sanjiao4_zhengfang4 = zhengfang4_sanjiao4_distance;
             }
             if (zhengfang5_sanjiao5_distance < distance_sanjiao5_zhengfang5) {
+                sanjiaoxin_zhengfangxin_closest5 = zhengfangxin_findTag[i];
                 distance_sanjiao5_zhengfang5 = zhengfang5_sanjiao5_distance;
             }
             if (zhengfang6_sanjiao6_distance < distance_sanjiao6_zhengfang6) {
+                sanjiaoxin_zhengfangxin_closest6 = zhengfangxin_findTag[i];
                 distance_sanjiao6_zhengfang6 = zhengfang6_sanjiao6_distance;
             }
             if (zhengfang7_sanjiao7_distance < distance_sanjiao7_zhengfang7) {
+                sanjiaoxin_zhengfangxin_closest7 = zhengfangxin_findTag[i];
                 distance_sanjiao7_zhengfang7 = zhengfang7_sanjiao7_distance;
             }
             if (zhengfang8_sanjiao8_distance < distance_sanjiao8_zhengfang8) {
+                sanjiaoxin_zhengfangxin_closest8 = zhengfangxin_findTag[i];
                 distance_sanjiao8_zhengfang8 = zhengfang8_sanjiao8_distance;
             }
         }

@@ -144,11 +144,11 @@ public class ShapeTests
     }
 
     [Theory]
-    [InlineData("sanjiaoxin", "sanjiaoxin", "sanjiaoxinzuhe", true)]
-    [InlineData("sanjiaoxin", "sibianxin", "sanjiaoxin_sibianxinzuhe", true)]
-    [InlineData("sanjiaoxin", "zhengfangxin", "sanjiaoxinzuhe", false)]
-    [InlineData("sibianxin", "sanjiaoxin", "sanjiaoxin_sibianxinzuhe", true)]
-    public void DraggedShapeOnMatchingPinsMakesACombination(string dragged, string target, string made, bool matchedGoes)
+    [InlineData("sanjiaoxin", "sanjiaoxin", "sanjiaoxinzuhe")]
+    [InlineData("sanjiaoxin", "sibianxin", "sanjiaoxin_sibianxinzuhe")]
+    [InlineData("sanjiaoxin", "zhengfangxin", "sanjiaoxinzuhe")]
+    [InlineData("sibianxin", "sanjiaoxin", "sanjiaoxin_sibianxinzuhe")]
+    public void DraggedShapeOnMatchingPinsMakesACombination(string dragged, string target, string made)
     {
         Game game = Game.Level1();
         string name = game.Combine(dragged, target);
@@ -156,6 +156,15 @@ public class ShapeTests
         Assert.Equal(made, Find(name).tag);
         Assert.Equal(-100f, Find(name).transform.position.x, 3);
         Assert.Null(Find(dragged + "_canvas_True"));
-        Assert.Equal(matchedGoes, Find(target + "_canvas1") == null);
+        Assert.Null(Find(target + "_canvas1"));
+    }
+
+    [Fact]
+    public void TriangleOnASquareLeavesAnotherTriangleBesideIt()
+    {
+        Game game = Game.Level1();
+        game.Place("sanjiaoxin", -100, 30);
+        game.Combine("sanjiaoxin", "zhengfangxin");
+        Assert.NotNull(Find("sanjiaoxin_canvas1"));
     }
 }
