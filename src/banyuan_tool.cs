@@ -76,9 +76,12 @@ public class banyuan_tool : MonoBehaviour {
         }
     }
     public void banyuan_endmove() {
-        // Puts back the name saved by banyuan_move, so Update no longer finds this shape under the
-        // drag name.
-        gameObject.name = banyuan_canvas_name ;
+        // Puts back the name saved by banyuan_move when this shape took the drag name, so Update no
+        // longer finds it under that name.
+        if (gameObject.name == "banyuan_canvas_True")
+        {
+            gameObject.name = banyuan_canvas_name ;
+        }
     }
     public void banyuan_rotate() {
         isrotate = transform.GetChild(0).transform.GetChild(2).GetComponent<Toggle>().isOn;

@@ -80,7 +80,10 @@ public class duobianxin_tool : MonoBehaviour {
         }
     }
     public void duobianxin_endmove() {
-        gameObject.name = duobianxin_canvas_name ;
+        if (gameObject.name == "duobianxin_canvas_True")
+        {
+            gameObject.name = duobianxin_canvas_name ;
+        }
     }
     public void duobianxin_rotate() {
         isrotate = transform.GetChild(0).transform.GetChild(2).GetComponent<Toggle>().isOn;

@@ -62,7 +62,10 @@ public class sanjiaoxin_sibianxinzuhe_tool : MonoBehaviour {
         }
     }
     public void sanjiaoxin_sibianxinzuhe_endmove() {
-        gameObject.name = sanjiaoxin_sibianxinzuhe_canvas_name ;
+        if (gameObject.name == "sanjiaoxin_sibianxinzuhe_canvas_True")
+        {
+            gameObject.name = sanjiaoxin_sibianxinzuhe_canvas_name ;
+        }
     }
     public void sanjiaoxin_sibianxinzuhe_rotate() {
         isrotate = transform.GetChild(0).transform.GetChild(2).GetComponent<Toggle>().isOn;

@@ -82,7 +82,10 @@ public class sanjiaoxin_tool : MonoBehaviour
 
     public void sanjiaoxin_endmove()
     {
-        gameObject.name = sanjiaoxin_canvas_name;
+        if (gameObject.name == "sanjiaoxin_canvas_True")
+        {
+            gameObject.name = sanjiaoxin_canvas_name;
+        }
     }
 
 

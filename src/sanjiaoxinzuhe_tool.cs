@@ -67,7 +67,10 @@ public class sanjiaoxinzuhe_tool : MonoBehaviour
 
     public void sanjiaoxinzuhe_endmove()
     {
-        gameObject.name = sanjiaoxinzuhe_canvas_name;
+        if (gameObject.name == "sanjiaoxinzuhe_canvas_True")
+        {
+            gameObject.name = sanjiaoxinzuhe_canvas_name;
+        }
     }
 
 

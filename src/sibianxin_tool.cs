@@ -81,7 +81,10 @@ public class sibianxin_tool : MonoBehaviour
 
     public void sibianxin_endmove()
     {
-        gameObject.name = sibianxin_canvas_name;
+        if (gameObject.name == "sibianxin_canvas_True")
+        {
+            gameObject.name = sibianxin_canvas_name;
+        }
     }
 
 

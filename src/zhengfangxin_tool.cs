@@ -80,7 +80,10 @@ public class zhengfangxin_tool : MonoBehaviour
     // 移动正方形之后，正方形改回名字
     public void zhengfangxin_endmove()
     {
-        gameObject.name = zhengfangxin_canvas_name;
+        if (gameObject.name == "zhengfangxin_canvas_True")
+        {
+            gameObject.name = zhengfangxin_canvas_name;
+        }
     }
 
   // 旋转正方形，打开旋转的开关

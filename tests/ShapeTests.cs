@@ -76,14 +76,17 @@ public class ShapeTests
         Assert.Equal(-150f, dragged.transform.position.x);
     }
 
-    [Fact]
-    public void DraggingAndEditingAreRefusedAfterLaunch()
+    [Theory]
+    [MemberData(nameof(Shapes))]
+    public void DraggingAndEditingAreRefusedAfterLaunch(string shape)
     {
         Game game = Game.Level1();
-        string name = game.Place("sanjiaoxin", 0, 100);
-        game.Run("click startToggle Bomb start_Force", $"click {name}/1 {name} sanjiaoxin_move", $"click {name}/0/1 {name} sanjiaoxin_bianji");
-        Assert.Null(Find("sanjiaoxin_canvas_True"));
+        string name = game.Make(shape);
+        game.Run("click startToggle Bomb start_Force", $"click {name}/1 {name} {shape}_move", $"click {name}/0/1 {name} {Edit(shape)}");
+        Assert.Null(Find(shape + "_canvas_True"));
         Assert.False(Find(name).transform.GetChild(0).GetChild(2).gameObject.activeSelf);
+        game.Run($"click {name}/1 {name} {shape}_endmove");
+        Assert.NotNull(Find(name));
     }
 
     [Theory]
