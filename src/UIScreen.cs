@@ -121,7 +121,7 @@ public class UIScreen : MonoBehaviour
         Force_Anima.isStart_Force = false;
 
         // 得到星星的数量
-        float a = (float)Coin / (float)allCoin;
+        float a = (float)Coin / allCoin;
         if(a >0 && a<0.34f)
         {
             onestar.SetActive(true);

@@ -99,7 +99,7 @@ public class tool : MonoBehaviour {
                            //满足上述距离小于一定范围内时，产生三角组合模板
                 if (number_sanjiaozuhe >= 0) {
                     number_sanjiaozuhe++;
-                    GameObject sanjiaoxinzuhe_image = (GameObject)Instantiate(sanjiaoxinzuhe_Image, sanjiaoxin_wuti.transform.position, sanjiaoxin_wuti.transform.rotation);
+                    GameObject sanjiaoxinzuhe_image = Instantiate(sanjiaoxinzuhe_Image, sanjiaoxin_wuti.transform.position, sanjiaoxin_wuti.transform.rotation);
                     sanjiaoxinzuhe_image.name = "_Image" + number_sanjiaozuhe;
                 }
 
@@ -116,7 +116,7 @@ public class tool : MonoBehaviour {
             if ((distance_sanjiao1_sibian1 < 0.1f && distance_sanjiao2_sibian2 < 0.1f) || (distance_sanjiao3_sibian3 < 0.1f && distance_sanjiao4_sibian4 < 0.1f)) {
                 if (number_sanjiao_sibianzuhe >= 0) {
                     number_sanjiao_sibianzuhe++;
-                    GameObject sanjiaoxin_sibianxinzuhe_image = (GameObject)Instantiate(sanjiaoxin_sibianxinzuhe_Image, sanjiaoxin_wuti.transform.position, sanjiaoxin_wuti.transform.rotation);
+                    GameObject sanjiaoxin_sibianxinzuhe_image = Instantiate(sanjiaoxin_sibianxinzuhe_Image, sanjiaoxin_wuti.transform.position, sanjiaoxin_wuti.transform.rotation);
                     sanjiaoxin_sibianxinzuhe_image.name = "_Image" + number_sanjiao_sibianzuhe;
                 }  
                 Destroy(GameObject.Find("sanjiaoxin_canvas_True"));
@@ -133,7 +133,7 @@ public class tool : MonoBehaviour {
              || (distance_sanjiao5_zhengfang5 < 0.1f && distance_sanjiao6_zhengfang6 < 0.1f) || (distance_sanjiao7_zhengfang7 < 0.1f && distance_sanjiao8_zhengfang8 < 0.1f)) {
                 if (number_sanjiao_zhengfangzuhe >= 0) {
                     number_sanjiao_zhengfangzuhe++;
-                    GameObject sanjiao_zhengfangzuhe_image = (GameObject)Instantiate(sanjiaoxinzuhe_Image, sanjiaoxin_wuti.transform.position, sanjiaoxin_wuti.transform.rotation);
+                    GameObject sanjiao_zhengfangzuhe_image = Instantiate(sanjiaoxinzuhe_Image, sanjiaoxin_wuti.transform.position, sanjiaoxin_wuti.transform.rotation);
                     sanjiao_zhengfangzuhe_image.name = "_Image" + number_sanjiao_zhengfangzuhe;
                 }  //数字类型名称
                 Destroy(GameObject.Find("sanjiaoxin_canvas_True"));
@@ -162,7 +162,7 @@ public class tool : MonoBehaviour {
         if ((distance_sibian1_sanjiao1 < 0.1f && distance_sibian2_sanjiao2 < 0.1f) || (distance_sibian3_sanjiao3 < 0.1f && distance_sibian4_sanjiao4 < 0.1f)) {
             if (number_sanjiao_sibianzuhe >= 0) {
                 number_sanjiao_sibianzuhe++;
-                GameObject sanjiaoxin_sibianxinzuhe_image = (GameObject)Instantiate(sanjiaoxin_sibianxinzuhe_Image, sibianxin_wuti.transform.position, sibianxin_wuti.transform.rotation);//数字类型名称
+                GameObject sanjiaoxin_sibianxinzuhe_image = Instantiate(sanjiaoxin_sibianxinzuhe_Image, sibianxin_wuti.transform.position, sibianxin_wuti.transform.rotation);//数字类型名称
                 sanjiaoxin_sibianxinzuhe_image.name = "_Image" + number_sanjiao_sibianzuhe;
             }
             
