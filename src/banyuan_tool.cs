@@ -51,8 +51,8 @@ public class banyuan_tool : MonoBehaviour {
     public void banyuan_fangfa() {
         if (UIScreen.zuigaofen>0&&!Force_Anima.isStart_Force) {
             UIScreen.zuigaofen -= 5;
-            GameObject china = Instantiate(banyuan_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
-            china.name = "banyuan_canvas_" +isopen;
+            GameObject banyuan = Instantiate(banyuan_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
+            banyuan.name = "banyuan_canvas_" +isopen;
         }
     }
 

@@ -52,8 +52,8 @@ public class duobianxin_tool : MonoBehaviour {
         if (UIScreen.zuigaofen > 0 && !Force_Anima.isStart_Force)
         {
             UIScreen.zuigaofen -= 5;
-            GameObject china = Instantiate(duobianxin_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
-            china.name = "duobianxin_canvas_" +isopen;
+            GameObject duobianxin = Instantiate(duobianxin_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
+            duobianxin.name = "duobianxin_canvas_" +isopen;
         }
     }
 
