@@ -10,23 +10,23 @@ using UnityEngine.SceneManagement;
 public class LvStart : MonoBehaviour {
     public GameObject helpUI;
     private int helpTime;
-    private float helpTimetoint ;
+    private float helpTimer ;
     public Text helpTime_text;
     public Text zuigaofen_text;
 	
 	// Update is called once per frame
 	void Update () {
         zuigaofen_text.text ="当前最高分：" + UIScreen.oldzuigaofen.ToString() + "分";
-        if (helpTimetoint > 0)
+        if (helpTimer > 0)
         {
-            helpTimetoint -= Time.deltaTime;
+            helpTimer -= Time.deltaTime;
             // Rounds the remaining time up for display: 5.3 seconds shows 6 and 0.2 shows 1. The
             // text counts from 6 down to 1, and the panel hides once the time reaches zero or
             // below.
-            helpTime = (int)helpTimetoint + 1;
+            helpTime = (int)helpTimer + 1;
             helpTime_text.text = helpTime.ToString()+ "秒后关闭哦";
         }
-        if (helpTimetoint <= 0 && helpUI.activeInHierarchy ) {
+        if (helpTimer <= 0 && helpUI.activeInHierarchy ) {
             helpUI.SetActive(false);
         }
     }
@@ -40,6 +40,6 @@ public class LvStart : MonoBehaviour {
 
     public void xianshibanzhu() {
         helpUI.SetActive(true);
-        helpTimetoint = 6;
+        helpTimer = 6;
     }
 }

@@ -121,16 +121,16 @@ public class UIScreen : MonoBehaviour
         Force_Anima.isStart_Force = false;
 
         // 得到星星的数量
-        float a = (float)Coin / allCoin;
-        if(a >0 && a<0.34f)
+        float coinRatio = (float)Coin / allCoin;
+        if(coinRatio >0 && coinRatio<0.34f)
         {
             onestar.SetActive(true);
         }
-        else if(a>=0.34f && a<0.67f)
+        else if(coinRatio>=0.34f && coinRatio<0.67f)
         {
             twostar.SetActive(true);
         }
-        else if(a>=0.67f && a<=1)
+        else if(coinRatio>=0.67f && coinRatio<=1)
         {
             threestar.SetActive(true);
         }

@@ -48,7 +48,7 @@ public class tool : MonoBehaviour {
 
     void Start() {
 
-        sanjiaoxin_event = sanjiaoxin_sanjiaoxin2_min_distance;  //this函数中的所有    函数放到响应的weituo的事件里，使其绑定在一起。
+        sanjiaoxin_event = sanjiaoxin_sanjiaoxin_min_distance;  //this函数中的所有    函数放到响应的weituo的事件里，使其绑定在一起。
         sanjiaoxin_event += sanjiaoxin_sibianxin_min_distance;  //可以看成一个总的事件，是一个集合。
         sanjiaoxin_event += sanjiaoxin_zhengfangxin_min_distance;
         sanjiaoxin_event += sanjiaoxin_duobianxin_shili;
@@ -238,7 +238,7 @@ public class tool : MonoBehaviour {
     float  sanjiao7_zhengfang7_distance = Mathf.Infinity;
     float  sanjiao8_zhengfang8_distance = Mathf.Infinity;
 
-    void sanjiaoxin_sanjiaoxin2_min_distance(GameObject  sanjiaoxin_wuti) {
+    void sanjiaoxin_sanjiaoxin_min_distance(GameObject  sanjiaoxin_wuti) {
         distance_sanjiao1_sanjiaoxin1 = Mathf.Infinity;
         distance_sanjiao2_sanjiaoxin2 = Mathf.Infinity;
         distance_sanjiao3_sanjiaoxin3 = Mathf.Infinity;
