@@ -31,7 +31,7 @@ public class LvStart : MonoBehaviour {
         }
     }
     public void jiazailv1() {
-        UIScreen.zuigaofen = 0;
+        UIScreen.shengyufenshu = 0;
         UIScreen.Coin = 0;
         UIScreen.fenshu_Lv = 0;
         Force_Anima.isStart_Force = false;

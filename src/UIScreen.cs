@@ -11,7 +11,7 @@ public class UIScreen : MonoBehaviour
     int timerInt;
     public Text shijian_jiesuan;
     public static int oldzuigaofen;
-    public static int zuigaofen=0;
+    public static int shengyufenshu=0;
     public static int fenshu_Lv;
     public static int Coin;
     int allCoin;
@@ -34,7 +34,7 @@ public class UIScreen : MonoBehaviour
 
         if (SceneManager.GetActiveScene().buildIndex ==1)
         {
-            zuigaofen = 25;
+            shengyufenshu = 25;
         }
 
         // 在一个场景中，找到有多少个金币，
@@ -66,9 +66,9 @@ public class UIScreen : MonoBehaviour
 
         if (loseUI.activeSelf && timer<=0)
         {
-            if(zuigaofen>oldzuigaofen)
+            if(shengyufenshu>oldzuigaofen)
             {
-                oldzuigaofen = zuigaofen;
+                oldzuigaofen = shengyufenshu;
             }
 
             loseUI.SetActive(false);
@@ -110,7 +110,7 @@ public class UIScreen : MonoBehaviour
         GetComponent<Effect_Music>().BGM.volume = 0;
         GetComponent<Effect_Music>().congratulation.Play();
         fenshu_Lv += 30;
-        zuigaofen += fenshu_Lv;
+        shengyufenshu += fenshu_Lv;
 
        
         gametips.SetActive(false);
@@ -162,9 +162,9 @@ public class UIScreen : MonoBehaviour
         yield return new WaitForSeconds(5);
         SceneManager.LoadScene(0);
 
-        if(zuigaofen>oldzuigaofen)
+        if(shengyufenshu>oldzuigaofen)
         {
-            oldzuigaofen = zuigaofen;
+            oldzuigaofen = shengyufenshu;
         }
     }
 }

@@ -49,8 +49,8 @@ public class banyuan_tool : MonoBehaviour {
     }
 
     public void banyuan_fangfa() {
-        if (UIScreen.zuigaofen>0&&!Force_Anima.isStart_Force) {
-            UIScreen.zuigaofen -= 5;
+        if (UIScreen.shengyufenshu>0&&!Force_Anima.isStart_Force) {
+            UIScreen.shengyufenshu -= 5;
             GameObject banyuan = Instantiate(banyuan_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
             banyuan.name = "banyuan_canvas_" +isopen;
         }
@@ -101,6 +101,6 @@ public class banyuan_tool : MonoBehaviour {
 
     public void destorythis() {
         Destroy(gameObject);
-        UIScreen.zuigaofen += 5;
+        UIScreen.shengyufenshu += 5;
     }
 }

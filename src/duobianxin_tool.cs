@@ -49,9 +49,9 @@ public class duobianxin_tool : MonoBehaviour {
     }
 
     public void duobianxin_fangfa() {
-        if (UIScreen.zuigaofen > 0 && !Force_Anima.isStart_Force)
+        if (UIScreen.shengyufenshu > 0 && !Force_Anima.isStart_Force)
         {
-            UIScreen.zuigaofen -= 5;
+            UIScreen.shengyufenshu -= 5;
             GameObject duobianxin = Instantiate(duobianxin_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
             duobianxin.name = "duobianxin_canvas_" +isopen;
         }
@@ -103,6 +103,6 @@ public class duobianxin_tool : MonoBehaviour {
 
     public void destorythis() {
         Destroy(gameObject);
-        UIScreen.zuigaofen += 5;
+        UIScreen.shengyufenshu += 5;
     }
 }

@@ -85,6 +85,6 @@ public class sanjiaoxin_sibianxinzuhe_tool : MonoBehaviour {
 
     public void destorythis() {
         Destroy(gameObject);
-        UIScreen.zuigaofen += 10;
+        UIScreen.shengyufenshu += 10;
     }
 }

@@ -44,9 +44,9 @@ public class sanjiaoxin_tool : MonoBehaviour
 
     public void sanjiaoxin_fangfa()
     {
-        if (UIScreen.zuigaofen > 0 && !Force_Anima.isStart_Force)
+        if (UIScreen.shengyufenshu > 0 && !Force_Anima.isStart_Force)
         {
-            UIScreen.zuigaofen -= 5;
+            UIScreen.shengyufenshu -= 5;
             var Instantiate_obj = Instantiate(sanjiaoxin_canvas, Instantiate_position.transform.position,
                 Instantiate_position.transform.rotation);
             Instantiate_obj.name = "sanjiaoxin_canvas_" + isopen;
@@ -115,7 +115,7 @@ public class sanjiaoxin_tool : MonoBehaviour
     {
         Destroy(gameObject);
 
-        UIScreen.zuigaofen += 5;
+        UIScreen.shengyufenshu += 5;
 
         #region 距离归零
 

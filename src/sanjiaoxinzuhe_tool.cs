@@ -99,6 +99,6 @@ public class sanjiaoxinzuhe_tool : MonoBehaviour
     public void destorythis()
     {
         Destroy(gameObject);
-        UIScreen.zuigaofen += 10;
+        UIScreen.shengyufenshu += 10;
     }
 }

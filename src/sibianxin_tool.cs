@@ -43,9 +43,9 @@ public class sibianxin_tool : MonoBehaviour
     //canvas生成的函数
     public void sibianxin_fangfa()
     {
-        if (UIScreen.zuigaofen > 0 && !Force_Anima.isStart_Force)
+        if (UIScreen.shengyufenshu > 0 && !Force_Anima.isStart_Force)
         {
-            UIScreen.zuigaofen -= 5;
+            UIScreen.shengyufenshu -= 5;
             var Instantiate_obj = Instantiate(sibianxin_canvas, Instantiate_position.transform.position,
                 Instantiate_position.transform.rotation);
             Instantiate_obj.name = "sibianxin_canvas_" + isopen;
@@ -113,7 +113,7 @@ public class sibianxin_tool : MonoBehaviour
     public void destorythis()
     {
         Destroy(gameObject);
-        UIScreen.zuigaofen += 5;
+        UIScreen.shengyufenshu += 5;
         tool.distance_sibian1_sanjiao1 = float.PositiveInfinity;
         tool.distance_sibian2_sanjiao2 = float.PositiveInfinity;
         tool.distance_sibian3_sanjiao3 = float.PositiveInfinity;

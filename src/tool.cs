@@ -69,7 +69,7 @@ public class tool : MonoBehaviour {
 
     void Update() {
 
-        shengyufenshu.text = "剩余分数：" + UIScreen.zuigaofen;   //将Text和具体的分数量(这里是“剩余分数”)关联起来。
+        shengyufenshu.text = "剩余分数：" + UIScreen.shengyufenshu;   //将Text和具体的分数量(这里是“剩余分数”)关联起来。
 
         if (GameObject.Find("sanjiaoxin_canvas_True") != null) {    //找到某个图形,发布一个事件让对应的weituo去找到某个weituo订阅的事件，然后执行该事件泛型的函数体。
             sanjiaoxin_event(GameObject.Find("sanjiaoxin_canvas_True"));

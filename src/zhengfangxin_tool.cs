@@ -40,9 +40,9 @@ public class zhengfangxin_tool : MonoBehaviour
     static bool isopen = true;
     public void zhengfangxin_fangfa()
     {
-        if(UIScreen.zuigaofen >0 && !Force_Anima.isStart_Force)
+        if(UIScreen.shengyufenshu >0 && !Force_Anima.isStart_Force)
         {
-            UIScreen.zuigaofen -= 5;
+            UIScreen.shengyufenshu -= 5;
             GameObject zhengfangxin = Instantiate(zhengfangxin_canvas, Instantiate_position.transform.position, Instantiate_position.transform.rotation);
             zhengfangxin.name = "zhengfangxin_canvas_"+ isopen;
         }
@@ -108,7 +108,7 @@ public class zhengfangxin_tool : MonoBehaviour
     public void destorythis()
     {
         Destroy(gameObject);
-        UIScreen.zuigaofen += 5;
+        UIScreen.shengyufenshu += 5;
         tool.distance_sanjiao1_zhengfang1 = float.PositiveInfinity;
         tool.distance_sanjiao2_zhengfang2 = float.PositiveInfinity;
         tool.distance_sanjiao3_zhengfang3 = float.PositiveInfinity;

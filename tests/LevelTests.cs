@@ -10,7 +10,7 @@ public class LevelTests
         Game game = Game.Level1();
         Assert.DoesNotContain("flame", Triggers("Bomb"));
         game.Run("enter loadNextlv", "wait 5.1");
-        Assert.Equal((2, 55), (Scene, UIScreen.zuigaofen));
+        Assert.Equal((2, 55), (Scene, UIScreen.shengyufenshu));
         Assert.Contains("flame", Triggers("Bomb"));
     }
 
@@ -145,7 +145,7 @@ public class LevelTests
         game.Run("enter Coin1", "enter loadNextlv");
         Assert.Equal(0, Sound("BGM").volume);
         Assert.True(Sound("congratulation").isPlaying);
-        Assert.Equal((60, 85), (UIScreen.fenshu_Lv, UIScreen.zuigaofen));
+        Assert.Equal((60, 85), (UIScreen.fenshu_Lv, UIScreen.shengyufenshu));
         Assert.Null(Find("Bomb"));
         Assert.Equal("5秒后加载下一关", Text("shijian_jiesuan"));
         Assert.Equal("60分", Text("fenshu_jiesuan"));

@@ -27,7 +27,7 @@ public class ShapeTests
         game.Point(50, 60);
         game.Run($"click {shape} {shape} {shape}_fangfa");
         GameObject placed = Find(shape + "_canvas_True");
-        Assert.Equal(20, UIScreen.zuigaofen);
+        Assert.Equal(20, UIScreen.shengyufenshu);
         Assert.Equal((50f, 60f), (placed.transform.position.x, placed.transform.position.y));
         game.Run($"click {shape} {shape} {shape}_fangfaend");
         game.Point(-50, 0);
@@ -45,11 +45,11 @@ public class ShapeTests
         }
         game.Run("click sanjiaoxin sanjiaoxin sanjiaoxin_fangfa");
         Assert.Null(Find("sanjiaoxin_canvas_True"));
-        Assert.Equal(0, UIScreen.zuigaofen);
+        Assert.Equal(0, UIScreen.shengyufenshu);
         game.Run("click banyuan_canvas5/0/1 banyuan_canvas5 banyuan_bianji", "click banyuan_canvas5/0/3 banyuan_canvas5 destorythis");
         game.Run("click startToggle Bomb start_Force", "click sanjiaoxin sanjiaoxin sanjiaoxin_fangfa");
         Assert.Null(Find("sanjiaoxin_canvas_True"));
-        Assert.Equal(5, UIScreen.zuigaofen);
+        Assert.Equal(5, UIScreen.shengyufenshu);
     }
 
     [Theory]
@@ -139,10 +139,10 @@ public class ShapeTests
         var distance = pins == null ? null : typeof(tool).GetField(pins);
         Assert.True(pins == null || float.IsFinite((float)distance.GetValue(null)));
         string name = shape is "sanjiaoxin" or "sibianxin" or "zhengfangxin" ? shape + "_canvas1" : game.Make(shape);
-        int points = UIScreen.zuigaofen;
+        int points = UIScreen.shengyufenshu;
         game.Run($"click {name}/0/1 {name} {Edit(shape)}", $"click {name}/0/3 {name} destorythis");
         Assert.Null(Find(name));
-        Assert.Equal(points + refund, UIScreen.zuigaofen);
+        Assert.Equal(points + refund, UIScreen.shengyufenshu);
         Assert.True(pins == null || float.IsPositiveInfinity((float)distance.GetValue(null)));
     }
 

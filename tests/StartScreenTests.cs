@@ -30,6 +30,6 @@ public class StartScreenTests
         game.Run("enter Coin1", "enter Dead", "wait 5.1");
         Assert.Equal((0, 1, 30), (Scene, UIScreen.Coin, UIScreen.fenshu_Lv));
         game.Run("click start LvStart jiazailv1");
-        Assert.Equal((1, 25, 0, 0, false), (Scene, UIScreen.zuigaofen, UIScreen.Coin, UIScreen.fenshu_Lv, Force_Anima.isStart_Force));
+        Assert.Equal((1, 25, 0, 0, false), (Scene, UIScreen.shengyufenshu, UIScreen.Coin, UIScreen.fenshu_Lv, Force_Anima.isStart_Force));
     }
 }

@@ -105,7 +105,7 @@ public class Player
     static string Show()
     {
         StringBuilder show = new StringBuilder();
-        show.Append($"scene {SceneManager.GetActiveScene().buildIndex}: points {UIScreen.zuigaofen}, level score {UIScreen.fenshu_Lv}, "
+        show.Append($"scene {SceneManager.GetActiveScene().buildIndex}: points {UIScreen.shengyufenshu}, level score {UIScreen.fenshu_Lv}, "
             + $"coins {UIScreen.Coin}, best {UIScreen.oldzuigaofen}, launched {Force_Anima.isStart_Force}");
         foreach (GameObject o in EngineLoop.Objects.Where(o => o.activeInHierarchy))
         {
